@@ -63,8 +63,8 @@ namespace MS_Manager
 		{
 			IList items = PART_listView.SelectedItems;
 
-			// Every action, including SelectAll, does nothing when no row is selected.
-			if (items.Count == 0)
+			// Every action but SelectAll does nothing when no row is selected.
+			if (items.Count == 0 && action != ObjectsControlAction.SelectAll)
 			{
 				return;
 			}
@@ -165,7 +165,7 @@ namespace MS_Manager
 					}
 					else
 					{
-					    WindowMessageBox.ShowError("Завершено, " + errCount + " ошибок экспорта, успешно экспортировано" + successCount + " *.jpg файлов");
+					    WindowMessageBox.ShowError("Завершено, " + errCount + " ошибок экспорта, успешно экспортировано " + successCount + " *.jpg файлов");
 					}
 
 					break;

@@ -46,14 +46,14 @@ namespace MS_Manager
         }
 
         /// <summary>
-        /// True paints the body gold and bold. False resets it to the disabled grey and normal
+        /// True paints the body lime and bold. False resets it to the disabled grey and normal
         /// weight.
         /// </summary>
         public void SetRequire(bool enable)
         {
             if (enable)
             {
-                PART_borderBody.Background = COLOR_CURRENT;
+                PART_borderBody.Background = COLOR_REQUIRE;
                 PART_label.FontWeight = System.Windows.FontWeights.Bold;
             }
             else

@@ -1,0 +1,11 @@
+using System;
+
+namespace SharpLib
+{
+    /// <summary>
+    /// Аргументы события модуля (ModuleEventHandler)
+    /// </summary>
+    public class ModuleEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace SharpLib
+{
+    /// <summary>
+    /// Сообщение трассировки модуля (ModuleTraceDelegate)
+    /// </summary>
+    public class ModuleTraceMessage
+    {
+    }
+}

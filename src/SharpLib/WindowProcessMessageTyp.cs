@@ -1,0 +1,7 @@
+namespace SharpLib
+{
+    public enum WindowProcessMessageTyp
+    {
+        Error
+    }
+}
