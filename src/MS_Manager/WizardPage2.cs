@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using SharpLib;
 
 namespace MS_Manager
 {
@@ -20,7 +21,7 @@ namespace MS_Manager
 
         private void textBox1_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
         {
-
+            Data.Serial = textBox1.Text.ToIntEx();
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media;
 
 namespace MS_Manager
 {
@@ -9,6 +10,13 @@ namespace MS_Manager
         public WizardPage4()
         {
             InitializeComponent();
+
+            // Border n sets the n-th code of WizardData.IdentCodes and shows its name.
+            for (int i = 0; i < Borders.Length; i++)
+            {
+                Borders[i].Tag = WizardData.IdentCodes[i];
+                Borders[i].Child = new TextBlock { Text = WizardData.GetIdentName(WizardData.IdentCodes[i]) };
+            }
         }
 
         public override void SetData(WizardData data)
@@ -17,8 +25,22 @@ namespace MS_Manager
             SetIdent(5);
         }
 
+        Border[] Borders
+        {
+            get { return new[] { border_1, border_2, border_3 }; }
+        }
+
+        /// <summary>
+        /// Stores the code and marks its border.
+        /// </summary>
         void SetIdent(int a)
         {
+            Data.Ident = a;
+
+            foreach (Border border in Borders)
+            {
+                border.Background = ((int)border.Tag == a) ? Brushes.LightBlue : Brushes.Transparent;
+            }
         }
 
         /// <summary>
@@ -26,6 +48,8 @@ namespace MS_Manager
         /// </summary>
         private void border_1_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
+            SetIdent((int)((Border)sender).Tag);
+
             // Marking the preview event handled also stops its bubbling MouseLeftButtonUp.
             e.Handled = true;
         }

@@ -19,6 +19,10 @@ namespace MS_Manager
 
         private void LoadData()
         {
+            PART_textBoxUserName1.Text = Data.UserName1;
+            PART_textBoxUserPhone1.Text = Data.UserPhone1;
+            PART_textBoxUserName2.Text = Data.UserName2;
+            PART_textBoxUserPhone2.Text = Data.UserPhone2;
         }
 
         /// <summary>
@@ -26,6 +30,10 @@ namespace MS_Manager
         /// </summary>
         private void WizardPage_Unloaded(object sender, RoutedEventArgs e)
         {
+            Data.UserName1 = PART_textBoxUserName1.Text;
+            Data.UserPhone1 = PART_textBoxUserPhone1.Text;
+            Data.UserName2 = PART_textBoxUserName2.Text;
+            Data.UserPhone2 = PART_textBoxUserPhone2.Text;
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using SharpLib;
 
 namespace MS_Manager
 {
@@ -30,19 +31,19 @@ namespace MS_Manager
 
             info += "Тип прибора: ";
 
-            info += "A8-01\r\n";
-            info += "Серийный номер: " + 9000 + "\r\n";
-            info += "Количество разделов: " + 1 + "\r\n";
-            info += "Метод постановки/снятия: " + "Клавиатура ПУ-ТМ" + "\r\n";
+            info += StelsDevices.GetDesc(Data.DeviceTyp) + "\r\n";
+            info += "Серийный номер: " + Data.Serial + "\r\n";
+            info += "Количество разделов: " + Data.RazdelCount + "\r\n";
+            info += "Метод постановки/снятия: " + WizardData.GetIdentName(Data.Ident) + "\r\n";
 
             // Each user line reads name/phone, e.g. "Пользователь 1: asd/555010".
             info += string.Format("Пользователь 1: {0}/{1} \r\n",
-                "asd",
-                "555010");
+                Data.UserName1,
+                Data.UserPhone1);
 
             info += string.Format("Пользователь 2: {0}/{1} \r\n",
-                "asd",
-                "555010");
+                Data.UserName2,
+                Data.UserPhone2);
 
 
 

@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace SharpLib
+{
+    /// <summary>
+    /// Дерево
+    /// </summary>
+    public class SharpTreeView : TreeView
+    {
+    }
+}
