@@ -33,6 +33,7 @@ namespace MS_Manager
 
         public WizardData()
         {
+            DeviceTyp = StelsDeviceTyp.A8_01;
             RazdelCount = 1;
             Ident = 5;
         }
