@@ -11,7 +11,7 @@ namespace MS_Manager.Tests
         {
             var data = new WizardData
             {
-                DeviceTyp = StelsDeviceTyp.A8_01,
+                DeviceTyp = StelsDeviceTyp.Unknow,
                 Serial = 9000,
                 RazdelCount = 3,
                 Ident = 2,
@@ -27,7 +27,7 @@ namespace MS_Manager.Tests
                 data.Save(fileName);
                 WizardData loaded = WizardData.Load(fileName);
 
-                Assert.Equal(StelsDeviceTyp.A8_01, loaded.DeviceTyp);
+                Assert.Equal(StelsDeviceTyp.Unknow, loaded.DeviceTyp);
                 Assert.Equal(9000, loaded.Serial);
                 Assert.Equal(3, loaded.RazdelCount);
                 Assert.Equal(2, loaded.Ident);
