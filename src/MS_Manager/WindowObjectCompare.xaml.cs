@@ -183,7 +183,7 @@ namespace MS_Manager
                 }
             }
 
-            DialogResult = true;
+            DialogResult = ok;
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ public partial class DatabaseControl : UserControl {
 
     void ClearWarnings() {
         PART_stackPanelWarnings.Children.Clear();
-        PART_stackPanelWarnings.Visibility = System.Windows.Visibility.Visible;
+        PART_stackPanelWarnings.Visibility = System.Windows.Visibility.Collapsed;
     }
 
     /// <summary>
