@@ -142,9 +142,9 @@ namespace MS_Manager
                 if (!timeGprs1Ind.IsChanged) timeGprs1Ind.AddValue(obj.Settings.GetTimerIndChannel(AlmeviaChannelTyp.Gprs_1));
                 if (!timeGprs2Ind.IsChanged) timeGprs2Ind.AddValue(obj.Settings.GetTimerIndChannel(AlmeviaChannelTyp.Gprs_2));
                 if (!timeEthInd.IsChanged) timeEthInd.AddValue(obj.Settings.GetTimerIndChannel(AlmeviaChannelTyp.Eth));
-                if (!timeGprs1Fault.IsChanged) timeGprs1Fault.AddValue(obj.Settings.GetTimerFailedChannel(AlmeviaChannelTyp.Gprs_1));
-                if (!timeGprs2Fault.IsChanged) timeGprs2Fault.AddValue(obj.Settings.GetTimerFailedChannel(AlmeviaChannelTyp.Gprs_2));
-                if (!timeEthFault.IsChanged) timeEthFault.AddValue(obj.Settings.GetTimerFailedChannel(AlmeviaChannelTyp.Eth));
+                if (!timeGprs1Fault.IsChanged) timeGprs1Fault.AddValue(obj.Settings.GetTimerFaultChannel(AlmeviaChannelTyp.Gprs_1));
+                if (!timeGprs2Fault.IsChanged) timeGprs2Fault.AddValue(obj.Settings.GetTimerFaultChannel(AlmeviaChannelTyp.Gprs_2));
+                if (!timeEthFault.IsChanged) timeEthFault.AddValue(obj.Settings.GetTimerFaultChannel(AlmeviaChannelTyp.Eth));
                 if (!cidSenders.IsChanged) cidSenders.AddValue(obj.Settings.GetCidSenders());
                 if (!cidNumber.IsChanged) cidNumber.AddValue(obj.Settings.GetCidNumber());
                 if (!cidPartite.IsChanged) cidPartite.AddValue(obj.Settings.GetCidPartite());
@@ -282,11 +282,11 @@ namespace MS_Manager
                 if (timerKtsRestore.HasValue) 
                     obj.Settings.SetTimerKtsRestore(timerKtsRestore.Value);
                 if (timeGprs1Ind.HasValue) 
-                    obj.Settings.SetTimerIntChannel(AlmeviaChannelTyp.Gprs_1, timeGprs1Ind.Value);
+                    obj.Settings.SetTimerIndChannel(AlmeviaChannelTyp.Gprs_1, timeGprs1Ind.Value);
                 if (timeGprs2Ind.HasValue) 
-                    obj.Settings.SetTimerIntChannel(AlmeviaChannelTyp.Gprs_2, timeGprs2Ind.Value);
+                    obj.Settings.SetTimerIndChannel(AlmeviaChannelTyp.Gprs_2, timeGprs2Ind.Value);
                 if (timeEthInd.HasValue) 
-                    obj.Settings.SetTimerIntChannel(AlmeviaChannelTyp.Eth, timeEthInd.Value);
+                    obj.Settings.SetTimerIndChannel(AlmeviaChannelTyp.Eth, timeEthInd.Value);
                 if (timeGprs1Fault.HasValue) 
                     obj.Settings.SetTimerFaultChannel(AlmeviaChannelTyp.Gprs_1, timeGprs1Fault.Value);
                 if (timeGprs2Fault.HasValue) 

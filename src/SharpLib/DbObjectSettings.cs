@@ -100,9 +100,9 @@ namespace SharpLib
         public void SetTimerKtsRestore(int value) { Set("TimerKtsRestore", value); }
 
         public int? GetTimerIndChannel(AlmeviaChannelTyp channel) { return GetInt("TimerInd." + channel); }
-        public void SetTimerIntChannel(AlmeviaChannelTyp channel, int value) { Set("TimerInd." + channel, value); }
+        public void SetTimerIndChannel(AlmeviaChannelTyp channel, int value) { Set("TimerInd." + channel, value); }
 
-        public int? GetTimerFailedChannel(AlmeviaChannelTyp channel) { return GetInt("TimerFault." + channel); }
+        public int? GetTimerFaultChannel(AlmeviaChannelTyp channel) { return GetInt("TimerFault." + channel); }
         public void SetTimerFaultChannel(AlmeviaChannelTyp channel, int value) { Set("TimerFault." + channel, value); }
 
         public string GetCidSenders() { return GetString("CidSenders"); }

@@ -66,7 +66,7 @@ namespace MS_Manager.Tests
             {
                 var s = row.ObjectItem.Settings;
                 s.SetUseChannel(AlmeviaChannelTyp.Gprs_1, true);
-                s.SetTimerIntChannel(AlmeviaChannelTyp.Eth, 15);
+                s.SetTimerIndChannel(AlmeviaChannelTyp.Eth, 15);
                 s.SetTimerFaultChannel(AlmeviaChannelTyp.Gprs_2, 60);
                 s.SetCidSenders("a b");
                 s.SetGeoLat("55.75");
@@ -94,7 +94,7 @@ namespace MS_Manager.Tests
             Assert.Null(online.Value);
 
             var settings = rows[1].ObjectItem.Settings;
-            Assert.Equal(60, settings.GetTimerFailedChannel(AlmeviaChannelTyp.Gprs_2));
+            Assert.Equal(60, settings.GetTimerFaultChannel(AlmeviaChannelTyp.Gprs_2));
             Assert.Equal("55.75", settings.GetGeoLat());
             Assert.Equal(false, settings.GetVisiGbr());
             Assert.Equal("12", settings.GetSubLabel());
