@@ -42,14 +42,14 @@ namespace MS_Manager
 
 		public int? TimeOnline
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxOnline, 1); }
-			set { SetTextBoxBoxValue(PART_textBoxOnline, value, 1); }
+			get { return GetTextBoxValue(PART_textBoxOnline, 1); }
+			set { SetTextBoxValue(PART_textBoxOnline, value, 1); }
 		}
 
 		public int? TimeSuppress
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxSuppress, 1); }
-			set { SetTextBoxBoxValue(PART_textBoxSuppress, value, 1); }
+			get { return GetTextBoxValue(PART_textBoxSuppress, 1); }
+			set { SetTextBoxValue(PART_textBoxSuppress, value, 1); }
 		}
 
 		/// <summary>
@@ -58,62 +58,62 @@ namespace MS_Manager
 		/// </summary>
 		public int? TimeActivity
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxActivity, 1 * 60); }
-			set { SetTextBoxBoxValue(PART_textBoxActivity, value, 1 * 60); }
+			get { return GetTextBoxValue(PART_textBoxActivity, 1 * 60); }
+			set { SetTextBoxValue(PART_textBoxActivity, value, 1 * 60); }
 		}
 
 		public int? TimeLink
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxLink, 1 * 60); }
-			set { SetTextBoxBoxValue(PART_textBoxLink, value, 1 * 60); }
+			get { return GetTextBoxValue(PART_textBoxLink, 1 * 60); }
+			set { SetTextBoxValue(PART_textBoxLink, value, 1 * 60); }
 		}
 
 		public int? TimerDelayedAlarm
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxTimerDelayedAlarm, 1); }
-			set { SetTextBoxBoxValue(PART_textBoxTimerDelayedAlarm, value, 1); }
+			get { return GetTextBoxValue(PART_textBoxTimerDelayedAlarm, 1); }
+			set { SetTextBoxValue(PART_textBoxTimerDelayedAlarm, value, 1); }
 		}
 
 		public int? TimerKtsRestore
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxTimerKtsRestore, 1); }
-			set { SetTextBoxBoxValue(PART_textBoxTimerKtsRestore, value, 1); }
+			get { return GetTextBoxValue(PART_textBoxTimerKtsRestore, 1); }
+			set { SetTextBoxValue(PART_textBoxTimerKtsRestore, value, 1); }
 		}
 
 		public int? TimeGprs1Ind
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxGprs1Ind, 1); }
-			set { SetTextBoxBoxValue(PART_textBoxGprs1Ind, value, 1); }
+			get { return GetTextBoxValue(PART_textBoxGprs1Ind, 1); }
+			set { SetTextBoxValue(PART_textBoxGprs1Ind, value, 1); }
 		}
 
 		public int? TimeGprs2Ind
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxGprs2Ind, 1); }
-			set { SetTextBoxBoxValue(PART_textBoxGprs2Ind, value, 1); }
+			get { return GetTextBoxValue(PART_textBoxGprs2Ind, 1); }
+			set { SetTextBoxValue(PART_textBoxGprs2Ind, value, 1); }
 		}
 
 		public int? TimeEthInd
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxEthInd, 1); }
-			set { SetTextBoxBoxValue(PART_textBoxEthInd, value, 1); }
+			get { return GetTextBoxValue(PART_textBoxEthInd, 1); }
+			set { SetTextBoxValue(PART_textBoxEthInd, value, 1); }
 		}
 
 		public int? TimeGprs1Fault
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxGprs1Fault, 1 * 60); }
-			set { SetTextBoxBoxValue(PART_textBoxGprs1Fault, value, 1 * 60); }
+			get { return GetTextBoxValue(PART_textBoxGprs1Fault, 1 * 60); }
+			set { SetTextBoxValue(PART_textBoxGprs1Fault, value, 1 * 60); }
 		}
 
 		public int? TimeGprs2Fault
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxGprs2Fault, 1 * 60); }
-			set { SetTextBoxBoxValue(PART_textBoxGprs2Fault, value, 1 * 60); }
+			get { return GetTextBoxValue(PART_textBoxGprs2Fault, 1 * 60); }
+			set { SetTextBoxValue(PART_textBoxGprs2Fault, value, 1 * 60); }
 		}
 
 		public int? TimeEthFault
 		{
-			get { return GetTextBoxBoxValue(PART_textBoxEthFault, 1 * 60); }
-			set { SetTextBoxBoxValue(PART_textBoxEthFault, value, 1 * 60); }
+			get { return GetTextBoxValue(PART_textBoxEthFault, 1 * 60); }
+			set { SetTextBoxValue(PART_textBoxEthFault, value, 1 * 60); }
 		}
 
 		public string CidSenders
@@ -124,14 +124,14 @@ namespace MS_Manager
 
 		public int? CidNumber
 		{
-			get { return GetTextBoxBoxValue(PART_textObjCidNumber, 1); }
-			set { SetTextBoxBoxValue(PART_textObjCidNumber, value, 1); }
+			get { return GetTextBoxValue(PART_textObjCidNumber, 1); }
+			set { SetTextBoxValue(PART_textObjCidNumber, value, 1); }
 		}
 
 		public int? CidPartite
 		{
-			get { return GetTextBoxBoxValue(PART_textObjCidPartite, 1); }
-			set { SetTextBoxBoxValue(PART_textObjCidPartite, value, 1); }
+			get { return GetTextBoxValue(PART_textObjCidPartite, 1); }
+			set { SetTextBoxValue(PART_textObjCidPartite, value, 1); }
 		}
 
 		public string GeoLat
@@ -245,7 +245,7 @@ namespace MS_Manager
 		/// The box text is multiplied by factor, so "2" with factor 60 returns 120. Text rejected
 		/// by IsNotValid gives null instead of a number.
 		/// </summary>
-		private int? GetTextBoxBoxValue(TextBox textBox, int factor)
+		private int? GetTextBoxValue(TextBox textBox, int factor)
 		{
 			if (null == textBox)
 			{
@@ -266,16 +266,14 @@ namespace MS_Manager
 		/// Null shows as an empty box. Otherwise the value is divided by factor with integer
 		/// division, so 90 with factor 60 shows "1" and reads back as 60.
 		/// </summary>
-		private void SetTextBoxBoxValue(TextBox textBox, int? value, int factor)
+		private void SetTextBoxValue(TextBox textBox, int? value, int factor)
 		{
 			if (null == textBox)
 			{
 				return;
 			}
 			
-			string str = value == null ? "" : (value / factor).ToString();
-			
-			textBox.Text = str;
+			textBox.Text = value == null ? "" : (value / factor).ToString();
 		}
 
 		#endregion
