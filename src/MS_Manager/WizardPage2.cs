@@ -19,9 +19,9 @@ namespace MS_Manager
             Data = data;
         }
 
-        private void textBox1_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
+        private void PART_textBoxSerial_TextChanged(object sender, System.Windows.Controls.TextChangedEventArgs e)
         {
-            Data.Serial = textBox1.Text.ToIntEx();
+            Data.Serial = PART_textBoxSerial.Text.ToIntEx();
         }
     }
 }

@@ -33,20 +33,20 @@ namespace MS_Manager
         /// <summary>
         /// Stores the code and marks its border.
         /// </summary>
-        void SetIdent(int a)
+        void SetIdent(int ident)
         {
-            Data.Ident = a;
+            Data.Ident = ident;
 
             foreach (Border border in Borders)
             {
-                border.Background = ((int)border.Tag == a) ? Brushes.LightBlue : Brushes.Transparent;
+                border.Background = ((int)border.Tag == ident) ? Brushes.LightBlue : Brushes.Transparent;
             }
         }
 
         /// <summary>
-        /// The XAML wires all three borders to this handler, despite its name.
+        /// The XAML wires all three borders to this handler; sender tells which one was clicked.
         /// </summary>
-        private void border_1_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        private void Border_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             SetIdent((int)((Border)sender).Tag);
 

@@ -48,7 +48,7 @@ namespace MS_Manager
 
 
             // Replaces the whole text, so a repeated Loaded does not duplicate lines.
-            textBox1.Text = info;
+            PART_textBoxInfo.Text = info;
         }
 
     }
