@@ -32,8 +32,8 @@ namespace MS_Manager
 		/// </summary>
 		public void Init(AlmeviaDbProvider provider)
 		{
-			AlmeviaAppProvider dbAppProvider = new AlmeviaAppProvider(AlmeviaAppProviderTyp.Server);
-			if (Files.IsRun(dbAppProvider.FileName))
+			AlmeviaAppProvider serverProvider = new AlmeviaAppProvider(AlmeviaAppProviderTyp.Server);
+			if (Files.IsRun(serverProvider.FileName))
 			{
 				_serverWasRunningAtAppStart = true;
 			}
@@ -72,8 +72,8 @@ namespace MS_Manager
 			switch (action)
 			{
 				case ObjectsControlAction.Edit:
-					AlmeviaAppProvider dbAppProvider = new AlmeviaAppProvider(AlmeviaAppProviderTyp.Server);
-					if (_serverWasRunningAtAppStart || Files.IsRun(dbAppProvider.FileName))
+					AlmeviaAppProvider serverProvider = new AlmeviaAppProvider(AlmeviaAppProviderTyp.Server);
+					if (_serverWasRunningAtAppStart || Files.IsRun(serverProvider.FileName))
 					{
 						_serverWasRunningAtAppStart = true;
 					    WindowMessageBox.ShowInformation("Завершите работу сервера STEMAX, затем закройте и заново запустите Менеджер для доступа к функции редактирования объектов.");
@@ -89,7 +89,7 @@ namespace MS_Manager
 						bool isOk = true;
 						// The server is checked again after the dialog, because it may have
 						// started while the dialog was open. In that case nothing is written.
-						if (Files.IsRun(dbAppProvider.FileName))
+						if (Files.IsRun(serverProvider.FileName))
 						{
 							WindowMessageBox.ShowWarning("Сервер не остановлен, запись параметров в базу не возможна");
 							_serverWasRunningAtAppStart = true;
@@ -139,14 +139,14 @@ namespace MS_Manager
 
 						foreach (DataRow row in dt.Rows)
 						{
-							DbPlanItem px = new DbPlanItem(row);
+							DbPlanItem planItem = new DbPlanItem(row);
 
 							string err = "";
 							// Rows with empty image data produce no file and are left out of both
 							// counts.
-							if (px.Data.Length != 0)
+							if (planItem.Data.Length != 0)
 							{
-								if (!px.ExportImage(dirName, item.ObjectItem.Number, ref err))
+								if (!planItem.ExportImage(dirName, item.ObjectItem.Number, ref err))
 								{
 									Tracer.TraceMod(DebugLevel.Error, "Database", 0, "Ошибка экспорта планов объекта: " + err + ", object_id=" + item.ObjectItem.Id);
 									++errCount;
@@ -218,8 +218,8 @@ namespace MS_Manager
 				return;
 			}
 			
-			AlmeviaAppProvider dbAppProvider = new AlmeviaAppProvider(AlmeviaAppProviderTyp.Server);
-			if (_serverWasRunningAtAppStart || Files.IsRun(dbAppProvider.FileName))
+			AlmeviaAppProvider serverProvider = new AlmeviaAppProvider(AlmeviaAppProviderTyp.Server);
+			if (_serverWasRunningAtAppStart || Files.IsRun(serverProvider.FileName))
 			{
 				_serverWasRunningAtAppStart = true;
                 WindowMessageBox.ShowInformation("Завершите работу сервера STEMAX, затем закройте и заново запустите Менеджер для доступа к функции проверки.");
