@@ -30,7 +30,7 @@ namespace MS_Manager
         public void SetDisable()
         {
             // Hidden keeps the border's layout space, so toggling it does not resize the button.
-            PART_borderRequire.Visibility = System.Windows.Visibility.Hidden;
+            PART_borderCurrent.Visibility = System.Windows.Visibility.Hidden;
             PART_borderBody.Background = COLOR_DISABLE;
             PART_label.FontWeight = System.Windows.FontWeights.Normal;
         }
@@ -41,8 +41,8 @@ namespace MS_Manager
         /// </summary>
         public void SetCurrent(bool enable)
         {
-            if (enable) PART_borderRequire.Visibility = System.Windows.Visibility.Visible;
-            else PART_borderRequire.Visibility = System.Windows.Visibility.Hidden;
+            if (enable) PART_borderCurrent.Visibility = System.Windows.Visibility.Visible;
+            else PART_borderCurrent.Visibility = System.Windows.Visibility.Hidden;
         }
 
         /// <summary>
